@@ -155,6 +155,12 @@ public class  menubtns : MonoBehaviour
 				 gameobject.active=true;
 				 Application.LoadLevel("GamePlay");
 				 break;
+			// Switches the sound preference, then the music object follows it.
+			case Btn.Speaker: 
+			case Btn.sound: 
+				 PlayerPrefs.SetInt("sound",PlayerPrefs.GetInt("sound")==1 ? 0 : 1);
+				 gameobject.SendMessage(PlayerPrefs.GetInt("sound")==1 ? "music_on" : "music_off");
+				 break;
 			case Btn.Score: 
 				 gameobject.active=true;
 				 is_child_window_show=true;
