@@ -56,6 +56,8 @@ public class throwAllBall : MonoBehaviour
 		{
 			if(Input.GetButtonDown("Fire1"))
 			{
+				// A new press drops any grab left over from a release the ray missed.
+				isBallTouch=new bool[5];
 				// A ball is grabbed only if the hit collider's name matches its object name and it
 				// still sits in front of maxLimitZ, so a ball already thrown past that depth can't
 				// be picked up again.

@@ -164,6 +164,15 @@ public class GameTests
 		Assert.False(Ball("Basketball_3").isKinematic);
 	}
 
+	[Fact]
+	public void APressGrabsOnlyTheNewBallAfterAReleaseOverNothing()
+	{
+		// Ball 1 is let go above the court, where the ray hits nothing; ball 3 is then pressed and dragged.
+		Run("down 330 36\nup 400 400\ndown 400 36\ndrag 400 80\n", "GamePlay");
+		Assert.Equal(10.4f, GameObject.Find("Basketball_3").transform.position.y, 1);
+		Assert.Equal(10f, GameObject.Find("Basketball_1").transform.position.y, 1);
+	}
+
 	[Theory]
 	[InlineData("400 70", true)]   // y 9 on the front at z 10
 	[InlineData("400 60", false)]  // y 7.7 on the front
