@@ -169,8 +169,8 @@ public class GameTests
 	{
 		// Ball 1 is let go above the court, where the ray hits nothing; ball 3 is then pressed and dragged.
 		Run("down 330 36\nup 400 400\ndown 400 36\ndrag 400 80\n", "GamePlay");
-		Assert.Equal(10.4f, GameObject.Find("Basketball_3").transform.position.y, 1);
-		Assert.Equal(10f, GameObject.Find("Basketball_1").transform.position.y, 1);
+		Assert.Equal(10.4f, Ball("Basketball_3").transform.position.y, 1);
+		Assert.Equal(10f, Ball("Basketball_1").transform.position.y, 1);
 	}
 
 	[Theory]
