@@ -72,7 +72,6 @@ public class  menubtns : MonoBehaviour
 		// Touch path for devices: pressing shows the highlighted texture at index 1, and lifting
 		// on the button runs its action. Any ended touch restores texture 0, so level_tex2d needs
 		// at least two entries.
-		bool T=true;
 		if(!is_child_window_show)
 			if(Input.touchCount>0)
 		{
@@ -104,7 +103,7 @@ public class  menubtns : MonoBehaviour
 		if(BtnType==Btn.Credit)
 			if(Application.platform==RuntimePlatform.Android)
 				if(Input.GetKeyUp(KeyCode.Escape))
-        			if(is_child_window_show==T)
+        			if(is_child_window_show)
     					{
 						 	gameobject.active=false;
 						 	is_child_window_show=false;
