@@ -40,8 +40,6 @@ public class throwball : MonoBehaviour
 					// Target y and z are fixed at 28.1 and 38.9, so only the release point's x
 					// changes the throw direction.
 					point.y=28.1f;
-					hit.point=point;
-					point=hit.point;
 					point.z=38.9f;
 					hit.point=point;
 					
