@@ -19,7 +19,7 @@ public enum click_state_oppont
 public class TeamSelectButton : MonoBehaviour
 {
 	/// <summary>
-	/// Buttons.
+	/// Which button this is.
 	/// </summary>
 	
 	public click_state BtnType=click_state.p_up;
@@ -43,7 +43,7 @@ public class TeamSelectButton : MonoBehaviour
 	public click_state_player state_player=click_state_player.Default;
 	public click_state_oppont state_oppont=click_state_oppont.Default;
 	/// <summary>
-	/// Buttons the sound.
+	/// Plays the click sound when sound is on.
 	/// </summary>
 	public virtual void  btn_sound (){
 		
@@ -55,7 +55,7 @@ public class TeamSelectButton : MonoBehaviour
 		
 	
 	/// <summary>
-	/// spinners the sound.
+	/// Plays the swipe sound when sound is on.
 	/// </summary>
 	public virtual void  swipe_sound ()
 	{
@@ -153,7 +153,7 @@ public class TeamSelectButton : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// OLs the mouse exit.
+	/// Raises the mouse exit event.
 	/// </summary>
    public virtual void  OnMouseExit ()
 	{

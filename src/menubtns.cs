@@ -21,7 +21,7 @@ public enum Btn
 public class  menubtns : MonoBehaviour 
 {
 	/// <summary>
-	/// Buttons.
+	/// Which button this is.
 	/// </summary>
 	public  Btn BtnType= Btn.Play;
 	public GUITexture level_guitexture;
@@ -42,7 +42,7 @@ public class  menubtns : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Buttons the sound.
+	/// Plays the click sound when sound is on.
 	/// </summary>
 	public virtual void  btn_sound (){
 		
@@ -55,7 +55,7 @@ public class  menubtns : MonoBehaviour
 		
 	
 	/// <summary>
-	/// spinners the sound.
+	/// Plays the swipe sound when sound is on.
 	/// </summary>
 	public virtual void  swipe_sound ()
 	{
@@ -124,7 +124,7 @@ public class  menubtns : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// OLs the mouse exit.
+	/// Raises the mouse exit event.
 	/// </summary>
    public virtual void  OnMouseExit ()
 	{
